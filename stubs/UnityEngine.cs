@@ -277,7 +277,8 @@ namespace UnityEngine
             }
             Send("Update");
             invokes.RemoveAll(i => !GameObject.scene.Contains(i.behaviour.gameObject));
-            foreach (var invoke in invokes.Where(i => i.due <= time + 1e-6).ToList())
+            // An invoke runs in the frame nearest its time.
+            foreach (var invoke in invokes.Where(i => i.due < time + Step / 2).ToList())
             {
                 invoke.due += invoke.rate;
                 invoke.behaviour.Send(invoke.method);
