@@ -30,7 +30,7 @@ public static class Program
             {
                 case "load": SceneManager.LoadScene(words[1]); break;
                 case "click": Click(words[1], words.Skip(2).FirstOrDefault()); break;
-                case "wait":
+                case "wait": // all but the last frame here; every command ends with one
                     for (int frames = (int)Math.Round(float.Parse(words[1]) / Engine.Step); frames > 1; frames--) Engine.Frame();
                     break;
                 default: throw new FormatException();

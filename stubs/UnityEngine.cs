@@ -79,9 +79,9 @@ namespace UnityEngine
             copy.transform.parent = parent;
             foreach (var component in components.Where(c => !(c is Transform)))
             {
-                var field = component.Copy();
-                field.gameObject = copy;
-                copy.components.Add(field);
+                var copied = component.Copy();
+                copied.gameObject = copy;
+                copy.components.Add(copied);
             }
             foreach (var child in transform.children) child.gameObject.Clone(copy.transform);
             return copy;
