@@ -3,6 +3,7 @@
 // blank placeholder art (clips with names only), registers them by scene name, loads MainMenu and runs frames from
 // typed commands.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -12,6 +13,25 @@ using UnityEngine.UI;
 public static class Program
 {
     const string Usage = "commands: load <scene> | click <Component>.<method> [int] | wait <seconds>";
+
+    // The buttons whose OnClick calls each method, as the scenes wire them: a hidden button takes no click.
+    static readonly Dictionary<string, string[]> OnClick = new Dictionary<string, string[]>
+    {
+        ["Armory.buyHead"] = new[] { "headB" }, ["Armory.buyWing"] = new[] { "wingB" }, ["Armory.buyTail"] = new[] { "tailB" },
+        ["Armory.buyBombs"] = new[] { "bombB" }, ["Armory.buyFreezes"] = new[] { "freezesB" },
+        ["Armory.boolHead"] = new[] { "headBoolB", "headBoolNB" }, ["Armory.boolWing"] = new[] { "wingBoolB", "wingBoolNB" },
+        ["Armory.boolTail"] = new[] { "tailBoolB", "tailBoolNB" },
+        ["ArmoryTowers.buyPTowers"] = new[] { "pTowersB" }, ["ArmoryTowers.buyFTowers"] = new[] { "fTowersB" },
+        ["ArmoryTowers.buyLasers"] = new[] { "lasersB" },
+        ["ArmoryTowers.boolPTowers"] = new[] { "pTowersBoolB", "pTowersBoolNB" },
+        ["ArmoryTowers.boolFTowers"] = new[] { "fTowersBoolB", "fTowersBoolNB" },
+        ["ArmoryTowers.boolLasers"] = new[] { "lasersBoolB", "lasersBoolNB" },
+        ["bomb.bombPress"] = new[] { "bombB" }, ["freezes.freezesPress"] = new[] { "freezesB" },
+        ["PR.pause"] = new[] { "Pause" }, ["PR.resume"] = new[] { "Resume" },
+    };
+
+    // The coin packs' buttons are the store's (Unity IAP), which is not here: only a paid purchase reaches them.
+    static readonly string[] StorePacks = { "Armory.buySmallCoins", "Armory.buyLargeCoins" };
 
     public static void Main()
     {
@@ -48,6 +68,16 @@ public static class Program
     // As a UI button's OnClick does: a public method of a component in the scene.
     static void Click(string target, string argument)
     {
+        if (StorePacks.Contains(target))
+        {
+            Console.WriteLine("[store] the coin packs are sold only through the store, which is not here");
+            return;
+        }
+        if (OnClick.TryGetValue(target, out var buttons) && buttons.All(b => GameObject.Find(b) == null))
+        {
+            Console.WriteLine($"[click] {string.Join(" or ", buttons)} is not shown");
+            return;
+        }
         var names = target.Split('.');
         var component = Engine.Objects.Select(o => o.GetComponent(names[0])).First(c => c != null);
         var method = component.GetType().GetMethod(names[1]);

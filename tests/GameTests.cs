@@ -171,7 +171,7 @@ public class GameTests : SceneTest
     public void Bomb_clears_coins_spikes_and_towers_and_spends_a_bomb()
     {
         Save(2, "bombs");
-        Run("load Game", "wait 1", "click bomb.bombPress");
+        Run("load Game", "wait 1", "click bomb.bombPress", "click bomb.bombPress"); // the second: bombB is hidden
         Assert.Empty(Tagged("coin", "spike", "tower", "towerL"));
         Assert.Equal(1, Printed(@"\[animation\] BombAnim: boom"));
         Assert.Equal(1, Saved("bombs"));

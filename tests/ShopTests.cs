@@ -59,7 +59,7 @@ public class ShopTests : SceneTest
         foreach (var (scene, goods) in new[] { ("Armory", ArmoryGoods), ("ArmoryTowers", TowerGoods) })
             foreach (var (method, key, text, button, price) in goods)
             {
-                Save(5 * price + price - 1, "coins");
+                Save(6 * price, "coins");
                 Run("load " + scene);
                 for (int i = 0; i < 5; i++)
                 {
@@ -69,10 +69,12 @@ public class ShopTests : SceneTest
                 Assert.Equal(5, Saved(key));
                 Assert.Equal(CountText(key, 5), Text(text));
                 Assert.False(Shown(button));
-                Run("load " + scene);
+                Run($"click {scene}.{method}", "load " + scene);
+                Assert.Equal(price, Saved("coins")); // the hidden button takes no click
                 Assert.False(Shown(button));
 
                 Save(0, key);
+                Save(price - 1, "coins");
                 Run("load " + scene, $"click {scene}.{method}");
                 Assert.Equal(price - 1, Saved("coins"));
                 Assert.Equal(0, Saved(key));
@@ -103,8 +105,8 @@ public class ShopTests : SceneTest
     public void Coin_packs_reported_by_the_store_add_coins_on_the_next_frame_up_to_MAX()
     {
         Save(990000, "coins");
-        Run("load Armory", "wait 1");
-        Assert.Equal(990000, Saved("coins")); // nothing here reports a purchase by itself
+        Run("load Armory", "click Armory.buySmallCoins", "click Armory.buyLargeCoins", "wait 1");
+        Assert.Equal(990000, Saved("coins")); // nothing here reports a purchase by itself, nor sells a pack
 
         Armory.smallPurchase = true;
         Run("wait 0.02");
