@@ -237,5 +237,16 @@ public class GameTests : SceneTest
             Assert.Empty(Tagged("pTower", "fTower"));
             Assert.Equal(0, Printed(@"\[sound\] laser"));
         }
+
+        Save(1, "pTowers", "fTowers", "boolPTowers", "boolFTowers");
+        Run("load Game", "wait 29.98");
+        for (int wave = 0; wave < 10; wave++, Run("wait 9.98")) // hard waves, of two or three regular towers each
+        {
+            int items = Tagged(Items).Length;
+            Run("wait 0.02");
+            Assert.Single(Tagged("pTower"));
+            Assert.Single(Tagged("fTower"));
+            Assert.Equal(items + 6, Tagged(Items).Length);
+        }
     }
 }

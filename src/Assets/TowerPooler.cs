@@ -683,7 +683,19 @@ public class TowerPooler : MonoBehaviour {
 					}
 				}
 
-				break;
+				int h = 0;
+				int i = 0;
+
+				while (i < 1) {
+					if (!poisonTowers [h].activeInHierarchy) {
+						poisonTowers [h].transform.position = new Vector3 (Random.Range (0, 3), 5f, 0f);
+						poisonTowers [h].transform.rotation = Quaternion.Euler (0f, 0f, 180f);
+						poisonTowers [h].SetActive (true);
+						i++;
+					} else if (poisonTowers [h].activeInHierarchy) {
+						h++;
+					}
+				}
 			} else if (pTowerActive) {
 				int j = 0;
 				int k2 = 0;
