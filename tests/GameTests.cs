@@ -70,6 +70,15 @@ public class GameTests : SceneTest
         Run("wait 0.02");
         Assert.Equal(4, Printed(@"\[sound\] towerFire"));
         Assert.Equal(4, Tagged(ArrowVelocity.Keys.ToArray()).Length);
+
+        for (int more = 0; more < 13; more++) // more towers than the twelve pooled arrows of a kind: each still shoots
+        {
+            new GameObject("towerL") { tag = "towerL" };
+            new GameObject("tower") { tag = "tower" };
+        }
+        Run("wait 2.5");
+        Assert.Equal(4 + 28, Printed(@"\[sound\] towerFire"));
+        Assert.Equal(0, Printed(@"\[exception\]"));
     }
 
     [Fact]
@@ -122,6 +131,10 @@ public class GameTests : SceneTest
                     Assert.Contains(Math.Round(start.y - ball.transform.position.y, 4), new[] { 0.12, 0.14 });
                 }
             }
+
+            new GameObject("third") { tag = tower }; // more towers than the two pooled balls a side
+            Run("wait 2.4");
+            Assert.Equal(0, Printed(@"\[exception\]"));
         }
     }
 

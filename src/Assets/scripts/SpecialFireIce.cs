@@ -60,7 +60,7 @@ public class SpecialFireIce : MonoBehaviour {
 
                 int i = 0;
                 int b = 0;
-                while (b < 1) {
+                while (b < 1 && i < icesLeft.Count) {
                     if (!icesLeft[i].activeInHierarchy) {
                         icesLeft[i].transform.position = fTower.transform.position;
                         icesLeft[i].transform.rotation = Quaternion.Euler(0, 0, 180);
@@ -75,7 +75,7 @@ public class SpecialFireIce : MonoBehaviour {
 
                 int i2 = 0;
                 int b2 = 0;
-                while (b2 < 1) {
+                while (b2 < 1 && i2 < icesRight.Count) {
                     if (!icesRight[i2].activeInHierarchy) {
                         icesRight[i2].transform.position = fTower.transform.position;
                         icesRight[i2].transform.rotation = Quaternion.Euler(0, 0, 180);

@@ -56,7 +56,7 @@ public class SpecialFirePoison : MonoBehaviour {
 
                 int i = 0;
                 int b = 0;
-                while (b < 1) {
+                while (b < 1 && i < poisonBallsLeft.Count) {
                     if (!poisonBallsLeft[i].activeInHierarchy) {
                         poisonBallsLeft[i].transform.position = pTower.transform.position;
                         poisonBallsLeft[i].transform.rotation = Quaternion.Euler(0, 0, 180);
@@ -71,7 +71,7 @@ public class SpecialFirePoison : MonoBehaviour {
 
                 int i2 = 0;
                 int b2 = 0;
-                while (b2 < 1) {
+                while (b2 < 1 && i2 < poisonBallsRight.Count) {
                     if (!poisonBallsRight[i2].activeInHierarchy) {
                         poisonBallsRight[i2].transform.position = pTower.transform.position;
                         poisonBallsRight[i2].transform.rotation = Quaternion.Euler(0, 0, 180);

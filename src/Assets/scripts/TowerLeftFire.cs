@@ -73,7 +73,7 @@ public class TowerLeftFire : MonoBehaviour {
                     case 0: {
                             int i = 0;
                             int b = 0;
-                            while (b < 1) {
+                            while (b < 1 && i < arrowsLeftUp.Count) {
                                 if (!arrowsLeftUp[i].activeInHierarchy) {
                                     arrowsLeftUp[i].transform.position = towerL.transform.position;
                                     arrowsLeftUp[i].transform.rotation = Quaternion.Euler(0, 0, -90);
@@ -87,7 +87,7 @@ public class TowerLeftFire : MonoBehaviour {
 
                             int i2 = 0;
                             int b2 = 0;
-                            while (b2 < 1) {
+                            while (b2 < 1 && i2 < arrowsLeft.Count) {
                                 if (!arrowsLeft[i2].activeInHierarchy) {
                                     arrowsLeft[i2].transform.position = towerL.transform.position;
                                     arrowsLeft[i2].transform.rotation = Quaternion.Euler(0, 0, -142);
@@ -105,7 +105,7 @@ public class TowerLeftFire : MonoBehaviour {
                     case 1: {
                             int i = 0;
                             int b = 0;
-                            while (b < 1) {
+                            while (b < 1 && i < arrowsLeftDown.Count) {
                                 if (!arrowsLeftDown[i].activeInHierarchy) {
                                     arrowsLeftDown[i].transform.position = towerL.transform.position;
                                     arrowsLeftDown[i].transform.rotation = Quaternion.Euler(0, 0, -180);
@@ -119,7 +119,7 @@ public class TowerLeftFire : MonoBehaviour {
 
                             int i2 = 0;
                             int b2 = 0;
-                            while (b2 < 1) {
+                            while (b2 < 1 && i2 < arrowsLeft.Count) {
                                 if (!arrowsLeft[i2].activeInHierarchy) {
                                     arrowsLeft[i2].transform.position = towerL.transform.position;
                                     arrowsLeft[i2].transform.rotation = Quaternion.Euler(0, 0, -142);

@@ -74,7 +74,7 @@ public class TowerRightFire : MonoBehaviour {
                     case 0: {
                             int i = 0;
                             int b = 0;
-                            while (b < 1) {
+                            while (b < 1 && i < arrowsUp.Count) {
                                 if (!arrowsUp[i].activeInHierarchy) {
                             arrowsUp[i].transform.position = tower.transform.position;
                                     arrowsUp[i].transform.rotation = Quaternion.Euler(0, 0, 0);
@@ -88,7 +88,7 @@ public class TowerRightFire : MonoBehaviour {
 
                             int i2 = 0;
                             int b2 = 0;
-                            while (b2 < 1) {
+                            while (b2 < 1 && i2 < arrows.Count) {
                                 if (!arrows[i2].activeInHierarchy) {
                                     arrows[i2].transform.position = tower.transform.position;
                                     arrows[i2].transform.rotation = Quaternion.Euler(0, 0, 39);
@@ -106,7 +106,7 @@ public class TowerRightFire : MonoBehaviour {
                     case 1: {
                             int i = 0;
                             int b = 0;
-                            while (b < 1) {
+                            while (b < 1 && i < arrowsDown.Count) {
                                 if (!arrowsDown[i].activeInHierarchy) {
                             arrowsDown[i].transform.position = tower.transform.position;
                                     arrowsDown[i].transform.rotation = Quaternion.Euler(0, 0, 80);
@@ -120,7 +120,7 @@ public class TowerRightFire : MonoBehaviour {
 
                             int i2 = 0;
                             int b2 = 0;
-                            while (b2 < 1) {
+                            while (b2 < 1 && i2 < arrows.Count) {
                                 if (!arrows[i2].activeInHierarchy) {
                                     arrows[i2].transform.position = tower.transform.position;
                                     arrows[i2].transform.rotation = Quaternion.Euler(0, 0, 39);
