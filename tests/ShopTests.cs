@@ -95,6 +95,13 @@ public class ShopTests : SceneTest
                 Assert.Equal(1, Saved(name));
                 Assert.True(Shown(item + "BoolB"));
                 Assert.False(Shown(item + "BoolNB"));
+                Save(1000, "coins");
+                foreach (var then in new[] { "load " + scene, $"click {scene}.{name.Replace("bool", "buy")}" }) // shown as saved
+                {
+                    Run(then);
+                    Assert.True(Shown(item + "BoolB"));
+                    Assert.False(Shown(item + "BoolNB"));
+                }
                 Run($"click {scene}.{name} 0");
                 Assert.Equal(0, Saved(name));
                 Assert.True(Shown(item + "BoolNB"));

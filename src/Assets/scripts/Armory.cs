@@ -120,8 +120,8 @@ public class Armory : MonoBehaviour
         }
         else
         {
-            headBoolB.SetActive(false);
-            headBoolNB.SetActive(true);
+            headBoolB.SetActive(PlayerPrefs.GetInt("boolHead") == 1);
+            headBoolNB.SetActive(PlayerPrefs.GetInt("boolHead") != 1);
         }
 
         if (wingArmor >= 5)
@@ -135,8 +135,8 @@ public class Armory : MonoBehaviour
         }
         else
         {
-            wingBoolB.SetActive(false);
-            wingBoolNB.SetActive(true);
+            wingBoolB.SetActive(PlayerPrefs.GetInt("boolWing") == 1);
+            wingBoolNB.SetActive(PlayerPrefs.GetInt("boolWing") != 1);
         }
 
         if (tailArmor >= 5)
@@ -150,8 +150,8 @@ public class Armory : MonoBehaviour
         }
         else
         {
-            tailBoolB.SetActive(false);
-            tailBoolNB.SetActive(true);
+            tailBoolB.SetActive(PlayerPrefs.GetInt("boolTail") == 1);
+            tailBoolNB.SetActive(PlayerPrefs.GetInt("boolTail") != 1);
         }
 
         smallPurchase = false;
@@ -256,8 +256,8 @@ public class Armory : MonoBehaviour
             PlayerPrefs.SetInt("headArmor", headArmor);
             headArmor = PlayerPrefs.GetInt("headArmor", 0);
             headArmorT.text = headArmor + "/5";
-            headBoolB.SetActive(false);
-            headBoolNB.SetActive(true);
+            headBoolB.SetActive(PlayerPrefs.GetInt("boolHead") == 1);
+            headBoolNB.SetActive(PlayerPrefs.GetInt("boolHead") != 1);
             if (headArmor >= 5)
             {
                 headArmor = 5;
@@ -286,8 +286,8 @@ public class Armory : MonoBehaviour
             PlayerPrefs.SetInt("wingArmor", wingArmor);
             wingArmor = PlayerPrefs.GetInt("wingArmor", 0);
             wingArmorT.text = wingArmor + "/5";
-            wingBoolB.SetActive(false);
-            wingBoolNB.SetActive(true);
+            wingBoolB.SetActive(PlayerPrefs.GetInt("boolWing") == 1);
+            wingBoolNB.SetActive(PlayerPrefs.GetInt("boolWing") != 1);
             if (wingArmor >= 5)
             {
                 wingArmor = 5;
@@ -317,8 +317,8 @@ public class Armory : MonoBehaviour
             PlayerPrefs.SetInt("tailArmor", tailArmor);
             tailArmor = PlayerPrefs.GetInt("tailArmor", 0);
             tailArmorT.text = tailArmor + "/5";
-            tailBoolB.SetActive(false);
-            tailBoolNB.SetActive(true);
+            tailBoolB.SetActive(PlayerPrefs.GetInt("boolTail") == 1);
+            tailBoolNB.SetActive(PlayerPrefs.GetInt("boolTail") != 1);
             if (tailArmor >= 5)
             {
                 tailArmor = 5;

@@ -66,8 +66,8 @@ public class ArmoryTowers : MonoBehaviour {
         }
         else
         {
-            pTowersBoolB.SetActive(false);
-            pTowersBoolNB.SetActive(true);
+            pTowersBoolB.SetActive(PlayerPrefs.GetInt("boolPTowers") == 1);
+            pTowersBoolNB.SetActive(PlayerPrefs.GetInt("boolPTowers") != 1);
         }
 
         if (fTowers >= 5)
@@ -83,8 +83,8 @@ public class ArmoryTowers : MonoBehaviour {
         }
         else
         {
-            fTowersBoolB.SetActive(false);
-            fTowersBoolNB.SetActive(true);
+            fTowersBoolB.SetActive(PlayerPrefs.GetInt("boolFTowers") == 1);
+            fTowersBoolNB.SetActive(PlayerPrefs.GetInt("boolFTowers") != 1);
         }
 
         if (lasers >= 5)
@@ -100,8 +100,8 @@ public class ArmoryTowers : MonoBehaviour {
         }
         else
         {
-            lasersBoolB.SetActive(false);
-            lasersBoolNB.SetActive(true);
+            lasersBoolB.SetActive(PlayerPrefs.GetInt("boolLasers") == 1);
+            lasersBoolNB.SetActive(PlayerPrefs.GetInt("boolLasers") != 1);
         }
     }
 
@@ -117,8 +117,8 @@ public class ArmoryTowers : MonoBehaviour {
             PlayerPrefs.SetInt("pTowers", pTowers);
             pTowers = PlayerPrefs.GetInt("pTowers", 0);
             pTowersT.text = pTowers + "/5";
-            pTowersBoolB.SetActive(false);
-            pTowersBoolNB.SetActive(true);
+            pTowersBoolB.SetActive(PlayerPrefs.GetInt("boolPTowers") == 1);
+            pTowersBoolNB.SetActive(PlayerPrefs.GetInt("boolPTowers") != 1);
             if (pTowers >= 5)
             {
                 pTowers = 5;
@@ -141,8 +141,8 @@ public class ArmoryTowers : MonoBehaviour {
             PlayerPrefs.SetInt("fTowers", fTowers);
             fTowers = PlayerPrefs.GetInt("fTowers", 0);
             fTowersT.text = fTowers + "/5";
-            fTowersBoolB.SetActive(false);
-            fTowersBoolNB.SetActive(true);
+            fTowersBoolB.SetActive(PlayerPrefs.GetInt("boolFTowers") == 1);
+            fTowersBoolNB.SetActive(PlayerPrefs.GetInt("boolFTowers") != 1);
             if (fTowers >= 5)
             {
                 fTowers = 5;
@@ -165,8 +165,8 @@ public class ArmoryTowers : MonoBehaviour {
             PlayerPrefs.SetInt("lasers", lasers);
             lasers = PlayerPrefs.GetInt("lasers", 0);
             lasersT.text = lasers + "/5";
-            lasersBoolB.SetActive(false);
-            lasersBoolNB.SetActive(true);
+            lasersBoolB.SetActive(PlayerPrefs.GetInt("boolLasers") == 1);
+            lasersBoolNB.SetActive(PlayerPrefs.GetInt("boolLasers") != 1);
             if (lasers >= 5)
             {
                 lasers = 5;
