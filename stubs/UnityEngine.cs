@@ -286,8 +286,11 @@ namespace UnityEngine
             time += Time.deltaTime;
         }
 
+        // The scene unloads: its objects are destroyed, and each script that has started is told.
         internal static void Clear()
         {
+            foreach (var behaviour in GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.started).ToList())
+                behaviour.Send("OnDestroy");
             GameObject.scene.Clear();
             invokes.Clear();
         }

@@ -157,6 +157,8 @@ public class ShopTests : SceneTest
         Assert.Equal("Total Coins: 42", Text("totalCoinsCollectedT"));
         Assert.Equal("Total XP: 7", Text("totalXPCollectedT"));
         Assert.Equal(1, Printed(@"\[ad\] banner ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX shown"));
+        Run("click Buttons.mainMenu");
+        Assert.Equal(1, Printed(@"\[ad\] banner ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX destroyed")); // it goes with the scene
     }
 
     [Fact]

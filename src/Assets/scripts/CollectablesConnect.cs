@@ -40,6 +40,12 @@ public class CollectablesConnect : MonoBehaviour {
         totalXPCollectedT.text = "Total XP: " + totalXPCollected;
     }
 
+    //the banner goes with the scene
+
+    void OnDestroy() {
+        bannerView.Destroy();
+    }
+
      private void RequestBanner()
     {
         string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
