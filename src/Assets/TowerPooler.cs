@@ -102,7 +102,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < leftPoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (leftTower);
+			GameObject obj = Instantiate (leftTower);
 			obj.SetActive (false);
 			leftTowers.Add (obj);
 		}
@@ -110,7 +110,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < rightPoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (rightTower);
+			GameObject obj = Instantiate (rightTower);
 			obj.SetActive (false);
 			rightTowers.Add (obj);
 		}
@@ -119,7 +119,7 @@ public class TowerPooler : MonoBehaviour {
 			for (int i = 0; i < poisonPoolTowerAmount; i++) 
 			{
 
-				GameObject obj = (GameObject)Instantiate (poisonTower);
+				GameObject obj = Instantiate (poisonTower);
 				obj.SetActive (false);
 				poisonTowers.Add (obj);
 			}		
@@ -129,7 +129,7 @@ public class TowerPooler : MonoBehaviour {
 			for (int i = 0; i < freezingPoolTowerAmount; i++) 
 			{
 
-				GameObject obj = (GameObject)Instantiate (freezingTower);
+				GameObject obj = Instantiate (freezingTower);
 				obj.SetActive (false);
 				freezingTowers.Add (obj);
 			}
@@ -138,7 +138,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < coinPoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (coin);
+			GameObject obj = Instantiate (coin);
 			obj.SetActive (false);
 			coinList.Add (obj);
 		}
@@ -147,7 +147,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < spike1PoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (spike1);
+			GameObject obj = Instantiate (spike1);
 			obj.SetActive (false);
 			spikes1List.Add (obj);
 		}
@@ -155,7 +155,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < spike2PoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (spike2);
+			GameObject obj = Instantiate (spike2);
 			obj.SetActive (false);
 			spikes2List.Add (obj);
 		}
@@ -163,7 +163,7 @@ public class TowerPooler : MonoBehaviour {
 		for (int i = 0; i < spike3PoolAmount; i++) 
 		{
 
-			GameObject obj = (GameObject)Instantiate (spike3);
+			GameObject obj = Instantiate (spike3);
 			obj.SetActive (false);
 			spikes3List.Add (obj);
 		}
