@@ -48,10 +48,10 @@ public class SpecialFireIce : MonoBehaviour {
 
         audio = GetComponent<AudioSource>();
 
-        InvokeRepeating("shootPoison", start, fireTime);
+        InvokeRepeating("shootIceBalls", start, fireTime);
     }
 
-    void shootPoison() {
+    void shootIceBalls() {
 
         fTowers = GameObject.FindGameObjectsWithTag("fTower");
         foreach (var fTower in fTowers) {
