@@ -13,10 +13,10 @@ public class bomb : MonoBehaviour {
 
     private GameObject[] coins;
     private GameObject[] spikes;
-    private GameObject[] tower;
-    private GameObject[] towerL;
-    private GameObject[] pTower;
-    private GameObject[] fTower;
+    private GameObject[] towers;
+    private GameObject[] leftTowers;
+    private GameObject[] pTowers;
+    private GameObject[] fTowers;
     
     // Use this for initialization
     void Start () {
@@ -33,10 +33,10 @@ public class bomb : MonoBehaviour {
 	void Update () {
         coins = GameObject.FindGameObjectsWithTag("coin");
         spikes = GameObject.FindGameObjectsWithTag("spike");
-        tower = GameObject.FindGameObjectsWithTag("tower");
-        towerL = GameObject.FindGameObjectsWithTag("towerL");
-        fTower = GameObject.FindGameObjectsWithTag("fTower");
-        pTower = GameObject.FindGameObjectsWithTag("pTower");
+        towers = GameObject.FindGameObjectsWithTag("tower");
+        leftTowers = GameObject.FindGameObjectsWithTag("towerL");
+        fTowers = GameObject.FindGameObjectsWithTag("fTower");
+        pTowers = GameObject.FindGameObjectsWithTag("pTower");
     }
 
     public void bombPress()
@@ -55,19 +55,19 @@ public class bomb : MonoBehaviour {
             {
                 spike.SetActive(false);
             }
-            foreach (GameObject tower in tower)
+            foreach (GameObject tower in towers)
             {
                 tower.SetActive(false);
             }
-            foreach (GameObject towerL in towerL)
+            foreach (GameObject towerL in leftTowers)
             {
                 towerL.SetActive(false);
             }
-            foreach (GameObject fTower in fTower)
+            foreach (GameObject fTower in fTowers)
             {
                 fTower.SetActive(false);
             }
-            foreach (GameObject pTower in pTower)
+            foreach (GameObject pTower in pTowers)
             {
                 pTower.SetActive(false);
             }
